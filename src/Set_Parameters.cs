@@ -125,9 +125,8 @@ public class Set_Parameters : MonoBehaviour
         for (int i = sentimental_indicators ? 12 : 6; i < (sentimental_indicators ? 13 : 12); i++)
         {
             string field_name = botSettings[i][0] + "_Weight_Value";
-            // Weights are parsed as integers here, so a float weight such as 12.5 makes int.Parse
-            // throw.
-            int value = int.Parse(typeof(Variables).GetField(field_name).GetValue(scriptHolder).ToString());
+            // Weights are floats, so a weight such as 12.5 is subtracted as it is.
+            float value = float.Parse(typeof(Variables).GetField(field_name).GetValue(scriptHolder).ToString());
 
             if (sentimental_indicators == true)
             {

@@ -542,6 +542,9 @@ public class Create_UI: SerializedMonoBehaviour
 		
 		Transform variable_header = trading_strategy_variables.GetComponent<Transform>().GetChild(0);
 		Transform variable_data = trading_strategy_variables.GetComponent<Transform>().GetChild(1).GetChild(0);
+
+		Button save_button = trading_strategy_variables.GetComponent<Transform>().GetChild(1).GetChild(1).GetComponent<Button>();
+		save_button.onClick.AddListener(delegate{Create_CSV.Save_Bot_Settings();});
 		
 		Display_Trading_Strategy_Variables_Data(data, tradingStrategyHeaderRow, tradingStrategyVariablesRow, tradingStrategyVariablesSliderRow, variable_header, variable_data, Variables.Use_Sliders);
 	}

@@ -144,6 +144,26 @@ public class Configurator_Tests : Folder_Test
 
         Assert.Equal(new List<string> { "2", "public", "private", "phrase" }, ES3.Load<List<string>>("CryptoCom", Variables.Save_Settings));
         Assert.Equal("phrase", User_Manager.ExchangeClient.Passphrase);
+
+        // A field left blank keeps the saved key.
+        Player.Execute("type " + Settings + "Public Key = ");
+        Assert.Equal("public", Variables.API_Details["CryptoCom"][1]);
+    }
+
+    [Fact]
+    public void Switching_to_an_exchange_with_complete_keys_authorizes_it_with_the_trading_pair()
+    {
+        Player.Execute("click Settings Button");
+        Player.Execute("select " + Settings + "Exchange = 3");
+        Player.Execute("type " + Settings + "Public Key = public");
+        Player.Execute("type " + Settings + "Private Key = private");
+        Player.Execute("select " + Settings + "Exchange = 0");
+        Variables.Submitted_Trading_Pairs.Add(new ExchangeApi.TradingPair { Name = "BTCUSDT" });
+
+        Player.Execute("select " + Settings + "Exchange = 3");
+
+        Assert.Equal(("Kraken", "private", "BTCUSDT"), (User_Manager.ExchangeClient.Exchange, User_Manager.ExchangeClient.PrivateKey, User_Manager.ExchangeClient.TradingPair));
+        Assert.False(Player.Find(Settings + "Public Key").transform.parent.GetChild(3).gameObject.activeSelf);
     }
 
     [Fact]

@@ -45,6 +45,10 @@ public class Viewer_Tests : Folder_Test
 
         Player.Execute("click Month");
         Assert.Equal(2, Player.Find("Transaction History/Body/Rows").transform.childCount);
+
+        // A timeframe other than 0 to 3 falls back to the last day.
+        Player.Find("Script_Holder").GetComponent<Create_UI>().Filter_Transaction_History(9);
+        Assert.Equal(1, Player.Find("Transaction History/Body/Rows").transform.childCount);
     }
 
     [Fact]

@@ -145,9 +145,12 @@ public class Configurator_Tests : Folder_Test
         Assert.Equal(new List<string> { "2", "public", "private", "phrase" }, ES3.Load<List<string>>("CryptoCom", Variables.Save_Settings));
         Assert.Equal("phrase", User_Manager.ExchangeClient.Passphrase);
 
-        // A field left blank keeps the saved key.
+        // A field left blank keeps the saved key, and the kept keys are authorized again.
+        User_Manager.ExchangeClient = null;
         Player.Execute("type " + Settings + "Public Key = ");
-        Assert.Equal("public", Variables.API_Details["CryptoCom"][1]);
+        Assert.Equal("", Player.Find(Settings + "Public Key").GetComponent<TMP_InputField>().text);
+        Assert.Equal(new List<string> { "2", "public", "private", "phrase" }, Variables.API_Details["CryptoCom"]);
+        Assert.Equal("public", User_Manager.ExchangeClient.PublicKey);
     }
 
     [Fact]

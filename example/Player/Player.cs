@@ -56,9 +56,9 @@ public static class Player
     /// <summary>click, toggle, type PATH = TEXT, select PATH = INDEX, slide PATH = VALUE, show.</summary>
     public static void Execute(string command)
     {
-        string[] words = command.Trim().Split(' ', 2);
+        string[] words = command.TrimStart().Split(' ', 2);
         string[] path_and_value = (words.Length > 1 ? words[1] : "").Split(" = ", 2);
-        string path = path_and_value[0];
+        string path = path_and_value[0].TrimEnd();
         string value = path_and_value.Length > 1 ? path_and_value[1] : "";
 
         Run(() =>

@@ -229,4 +229,27 @@ public class Configurator_Tests : Folder_Test
         Assert.Equal((0.75f, "BTCUSDT"), (Variables.Buy_Threshold_Value, Variables.Trading_Pair_Value));
         Assert.Equal(75f, Player.Find(Right + "Input Row 0/Slider").GetComponent<Slider>().value);
     }
+
+    [Fact]
+    public void Load_Bot_gives_back_the_weights_of_a_group_with_two_in_use()
+    {
+        Player.Execute("click Left Page/Body/Next");
+        Player.Execute("toggle " + Left + "Input Row 0/Use");
+        Player.Execute("toggle " + Left + "Input Row 1/Use");
+        Player.Execute("type " + Right + "Input Row 0/Weight = 60");
+        Player.Execute("type " + Right + "Input Row 1/Weight = 40");
+        Player.Execute("click Right Page/Body/Next");
+        Player.Execute("toggle " + Left + "Input Row 0/Use");
+        Player.Execute("click Right Page/Body/Next");
+        Player.Execute("toggle " + Left + "Row 1/Use");
+        Player.Execute("click Right Page/Body/Save");
+
+        Player.Load("Bot Configurator");
+        Player.Execute("click Left Page/Body/Next");
+        Player.Execute("type " + Right + "Input Row 0/Weight = 10");
+        Player.Execute("click Left Page/Header/Load Bot");
+
+        Assert.Equal((60f, 40f), (Variables.RSI_Weight_Value, Variables.MFI_Weight_Value));
+        Assert.Equal("0%", Text("Right Page/Footer/Remaining"));
+    }
 }

@@ -900,7 +900,11 @@ public class Create_UI: SerializedMonoBehaviour
 					else if (variable_type == "Single" && is_weight != false) // Convert a saved weight back to a percentage: times the share 100 / (group's indicators in use) the save divided it by
 					{
 						int in_use = 0;
-						for (int k = (i < 12) ? 6 : 12; k < ((i < 12) ? 12 : 13); k++){ if (Str_to_Bool(saved_variable_data[k][1])) in_use++; }
+						for (int k = (i < 12) ? 6 : 12; k < ((i < 12) ? 12 : 13); k++){
+							if (Str_to_Bool(saved_variable_data[k][1])){
+								in_use++;
+							}
+						}
 						int share = (in_use != 0) ? 100 / in_use : 100;
 						typeof(Variables).GetField(variable_name).SetValue(button_gameobject, float.Parse((float.Parse(saved_variable_data[i][j]) * share).ToString("F2")));
 					}

@@ -48,10 +48,10 @@ public class Set_Parameters : MonoBehaviour
         if (input_value != "" && float.TryParse(input_value, out float number))
         {
             // The stored value's runtime type decides the parse; an int field given text like
-            // "2.5" passes TryParse as float but int.Parse throws.
+            // "2.5" keeps the whole part of the parsed number.
             if (field_name.GetValue(my_gameObject) is int)
             {
-                int value = int.Parse(input_value);
+                int value = (int)number;
                 field_name.SetValue(my_gameObject, value);
             }
 

@@ -52,6 +52,7 @@ public class Settings_File_Tests : Folder_Test
         Assert.Equal("ETHUSDT", Variables.Trading_Pair_Value);
 
         input.text = "2.5";
-        Assert.Throws<System.FormatException>(() => set_parameters.Input_Field(input.gameObject, "Wait_Time_Value"));
+        set_parameters.Input_Field(input.gameObject, "Wait_Time_Value");
+        Assert.Equal(2, Variables.Wait_Time_Value);
     }
 }

@@ -697,12 +697,9 @@ public class Create_UI: SerializedMonoBehaviour
 
 	void Select_Exchange(CustomDropdown my_dropdown, int index, int previous_elements_count = 0)
 	{
-		if(index >= Variables.Possible_Exchanges.Count)
-		{
-			// A dropdown index counts the prefab's own items first, so those are subtracted to get
-			// the exchange list index.
-			index -= previous_elements_count; 
-		}
+		// A dropdown index counts the prefab's own items first, so those are subtracted to get
+		// the exchange list index.
+		index -= previous_elements_count; 
 		// Recorded before the overwrite so reselecting the same exchange does not authorize again.
 		bool same_exchange = Variables.Exchange_Name == Variables.Possible_Exchanges[index];
 		Variables.Exchange_Name = Variables.Possible_Exchanges[index];

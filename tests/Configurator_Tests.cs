@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using Michsky.UI.ModernUIPack;
 using TMPro;
 using UnityEngine;
@@ -167,6 +168,15 @@ public class Configurator_Tests : Folder_Test
 
         Assert.Equal(("Kraken", "private", "BTCUSDT"), (User_Manager.ExchangeClient.Exchange, User_Manager.ExchangeClient.PrivateKey, User_Manager.ExchangeClient.TradingPair));
         Assert.False(Player.Find(Settings + "Public Key").transform.parent.GetChild(3).gameObject.activeSelf);
+
+        // Items already in the prefab's dropdown come before the exchanges, so Kraken is item 4.
+        Create_UI create_ui = GameObject.FindWithTag(Variables.Script_Holder_Tag).GetComponent<Create_UI>();
+        GameObject prefab = (GameObject)typeof(Create_UI).GetField("settingsMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(create_ui);
+        prefab.transform.GetChild(0).GetChild(1).GetChild(4).GetComponent<CustomDropdown>().CreateNewItem("Prefab item", null);
+        create_ui.Create_Settings_Menu();
+        Player.Execute("click Settings Button");
+        Player.Execute("select " + Settings + "Exchange = 4");
+        Assert.Equal("Kraken", Variables.Exchange_Name);
     }
 
     [Fact]

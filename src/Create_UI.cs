@@ -1514,8 +1514,8 @@ public class Create_UI: SerializedMonoBehaviour
 			}
 		}
 
-		// With no parsable values the average is 0/0, which gives NaN for a float.
-		if (take_average){
+		// With no parsable values there is nothing to average, and the sum 0 is kept.
+		if (take_average && non_null_values > 0){
 			summary_value /= non_null_values;
 		}
 
@@ -1562,7 +1562,7 @@ public class Create_UI: SerializedMonoBehaviour
 		string indicator_setting_name = (string)typeof(Create_UI).GetField(indicator_name).GetValue(this);
 		
 		// "EMAs_and_SMAs_Ignore_Smaller_EMA_Value" to "Ignore_Smaller_EMA"
-		string name_without_pre_and_post = indicator_setting_name.Remove(0, data[data_column][0].Length).Replace("_Value", "").Replace("_", " ");
+		string name_without_pre_and_post = indicator_setting_name.Remove(0, data[data_column][0].Length).Replace("_Value", "").Replace("_", " ").TrimStart();
 		placeholder_text.text = name_without_pre_and_post + " (" + typeof(Variables).GetField(indicator_setting_name).GetValue(input_text_gameobject) + ")";
 		input_text.onEndEdit.AddListener(delegate { set_parameters.Input_Field(input_text_gameobject, indicator_setting_name); });
 	}

@@ -87,15 +87,15 @@ public class Create_CSV : MonoBehaviour
             // Integer division: with more than 100 indicators in use the share would be 0 and the
             // division below would give infinity; with 0 in use the whole block is skipped and old
             // converted values stay.
-            int converted_weight = 100 / Variables.Indicators_to_Use;
+            int share = 100 / Variables.Indicators_to_Use;
 
             for (int i = 6; i < 12; i++)
             {
                 string field_name = botSettings[i][0] + "_Weight_Value";
-                float e = float.Parse(typeof(Variables).GetField(field_name).GetValue(scriptHolder).ToString());
-                float c = ((e - 0) / converted_weight) * 1f + 0f;
+                float weight = float.Parse(typeof(Variables).GetField(field_name).GetValue(scriptHolder).ToString());
+                float converted_weight = weight / share;
                 // Round-tripping through "F2" text stores the value rounded to two decimals.
-                typeof(Variables).GetField("Converted_" + field_name).SetValue(scriptHolder, float.Parse(c.ToString("F2")));
+                typeof(Variables).GetField("Converted_" + field_name).SetValue(scriptHolder, float.Parse(converted_weight.ToString("F2")));
             }
         }
 
@@ -103,15 +103,15 @@ public class Create_CSV : MonoBehaviour
 
         if (Variables.Sentimental_Indicators_to_Use != 0)
         {
-            int converted_weight = 100 / Variables.Sentimental_Indicators_to_Use;
+            int share = 100 / Variables.Sentimental_Indicators_to_Use;
 
             // Only row 12 (Twitter) counts as a sentimental indicator.
             for (int i = 12; i < 13; i++)
             {
                 string field_name = botSettings[i][0] + "_Weight_Value";
-                float e = float.Parse(typeof(Variables).GetField(field_name).GetValue(scriptHolder).ToString());
-                float c = ((e - 0) / converted_weight) * 1f + 0f;
-                typeof(Variables).GetField("Converted_" + field_name).SetValue(scriptHolder, float.Parse(c.ToString("F2")));
+                float weight = float.Parse(typeof(Variables).GetField(field_name).GetValue(scriptHolder).ToString());
+                float converted_weight = weight / share;
+                typeof(Variables).GetField("Converted_" + field_name).SetValue(scriptHolder, float.Parse(converted_weight.ToString("F2")));
             }
         }
     }

@@ -887,7 +887,7 @@ public class Create_UI: SerializedMonoBehaviour
 					string variable_type = typeof(Variables).GetField(variable_name).GetValue(button_gameobject).GetType().Name;
 					if (variable_type == "Boolean")
 					{
-						typeof(Variables).GetField(variable_name).SetValue(button_gameobject, (bool)Str_to_Bool(saved_variable_data[i][j]));
+						typeof(Variables).GetField(variable_name).SetValue(button_gameobject, Str_to_Bool(saved_variable_data[i][j]));
 					}
 					else if (variable_type == "Int32")
 					{
@@ -907,10 +907,10 @@ public class Create_UI: SerializedMonoBehaviour
 					}
 					else if (variable_type == "Single")
 					{
-						typeof(Variables).GetField(variable_name).SetValue(button_gameobject, (float.Parse(saved_variable_data[i][j])));
+						typeof(Variables).GetField(variable_name).SetValue(button_gameobject, float.Parse(saved_variable_data[i][j]));
 					}
 					else{
-						typeof(Variables).GetField(variable_name).SetValue(button_gameobject, (string)saved_variable_data[i][j]);
+						typeof(Variables).GetField(variable_name).SetValue(button_gameobject, saved_variable_data[i][j]);
 					}
 					// Reset after every write so the weight scaling applies only to the column-2
 					// value just handled.
@@ -1363,10 +1363,10 @@ public class Create_UI: SerializedMonoBehaviour
 		List<string> percentage_price_deviations = new List<string>();
 		List<string> close_prices = new List<string>();
 
-		filtered_indicator_trade_history.Add((int)0, timeframe);
-		filtered_indicator_trade_history.Add((int)1, timestamps);
-		filtered_indicator_trade_history.Add((int)2, percentage_price_deviations);
-		filtered_indicator_trade_history.Add((int)3, close_prices);
+		filtered_indicator_trade_history.Add(0, timeframe);
+		filtered_indicator_trade_history.Add(1, timestamps);
+		filtered_indicator_trade_history.Add(2, percentage_price_deviations);
+		filtered_indicator_trade_history.Add(3, close_prices);
 
 		for (int i = 0; i < indicator_trade_history[Variables.Transaction_Number].Count; i++){
 			if (indicator_trade_history[Variables.Transaction_Number][i] == filter_row_number || i == 0){
@@ -1414,7 +1414,7 @@ public class Create_UI: SerializedMonoBehaviour
 
 		List<string> transaction_number = new List<string>();
 		List<string> start_time = new List<string>();
-		List<string> end_tine = new List<string>();
+		List<string> end_time = new List<string>();
 		List<string> order_type = new List<string>();
 		List<string> pair = new List<string>();
 		List<string> quantity = new List<string>();
@@ -1427,7 +1427,7 @@ public class Create_UI: SerializedMonoBehaviour
 
 		summary.Add(Variables.Transaction_Number, transaction_number);
 		summary.Add(Variables.Start_Time, start_time);
-		summary.Add(Variables.End_Time, end_tine);
+		summary.Add(Variables.End_Time, end_time);
 		summary.Add(Variables.Order_Type, order_type);
 		summary.Add(Variables.Pair, pair);
 		summary.Add(Variables.Quantity, quantity);
@@ -1449,8 +1449,8 @@ public class Create_UI: SerializedMonoBehaviour
 					summary[Variables.Start_Time] = start_time;
 					break;
 				case 2:
-					end_tine.Add("-");
-					summary[Variables.End_Time] = end_tine;
+					end_time.Add("-");
+					summary[Variables.End_Time] = end_time;
 					break;
 				case 3:
 					order_type.Add("-");
